@@ -35,22 +35,21 @@ namespace SmartClient
 
         private void btn_xml_Click(object sender, EventArgs e)
         {
-            // The dialog result is ignored. On cancel, SelectedPath keeps its last value and is
-            // copied into the box anyway.
-            folderBrowser.ShowDialog();
-            input_xml.Text = folderBrowser.SelectedPath;
+            // The box takes the folder only when the dialog is accepted; on cancel it stays as it was.
+            if (folderBrowser.ShowDialog() == DialogResult.OK)
+                input_xml.Text = folderBrowser.SelectedPath;
         }
 
         private void btn_coleta_Click(object sender, EventArgs e)
         {
-            folderBrowser.ShowDialog();
-            input_coleta.Text = folderBrowser.SelectedPath;
+            if (folderBrowser.ShowDialog() == DialogResult.OK)
+                input_coleta.Text = folderBrowser.SelectedPath;
         }
 
         private void btn_ncm_Click(object sender, EventArgs e)
         {
-            folderBrowser.ShowDialog();
-            input_ncm.Text = folderBrowser.SelectedPath;
+            if (folderBrowser.ShowDialog() == DialogResult.OK)
+                input_ncm.Text = folderBrowser.SelectedPath;
         }
 
         private void atualizar_codes()

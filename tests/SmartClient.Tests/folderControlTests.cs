@@ -45,7 +45,7 @@ namespace SmartClient.Tests
 
         static T Achar<T>(Control painel, string nome) where T : Control => (T)painel.Controls.Find(nome, false)[0];
 
-        // Clicks a button whose handler opens a modal window; a timer accepts or closes that window.
+        // Clicks a button whose handler opens a modal window; a timer presses that window's OK or Cancel.
         static void Clicar(Control painel, string botao, bool aceitar = true)
         {
             Timer timer = new Timer { Interval = 100 };
@@ -54,7 +54,7 @@ namespace SmartClient.Tests
                 Form dialogo = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
                 if (dialogo == null) return;
                 timer.Stop();
-                if (aceitar) dialogo.AcceptButton.PerformClick(); else dialogo.Close();
+                (aceitar ? dialogo.AcceptButton : dialogo.CancelButton).PerformClick();
             };
             timer.Start();
             Achar<Button>(painel, botao).PerformClick();
@@ -79,7 +79,7 @@ namespace SmartClient.Tests
         }
 
         [Fact]
-        public void SelecionarPoeAPastaEscolhidaNaCaixa()
+        public void SelecionarPoeAPastaEscolhidaNaCaixaECancelarADeixaComoEstava()
         {
             EscreverConfig(new { Token = new object[0], root = "", root_coletas = "", root_ncm = "/tmp/n1" });
             folderControl painel = Abrir();
@@ -89,6 +89,9 @@ namespace SmartClient.Tests
 
             Clicar(painel, "btn_xml");
             Assert.Equal(tmp, Achar<TextBox>(painel, "input_xml").Text);
+
+            Clicar(painel, "btn_ncm", aceitar: false);
+            Assert.Equal("/tmp/n1", Achar<TextBox>(painel, "input_ncm").Text);
         }
 
         [Fact]
