@@ -306,10 +306,7 @@ namespace SmartClient
 
                     /// NCM
                     DirectoryInfo di1Ncm = Directory.CreateDirectory(config.root_ncm);
-                    // The parent is created as "Ncm ..." while the paths below use "NCM ...".
-                    // Windows paths are case-insensitive by default, so both spellings name the
-                    // same folder.
-                    di1Ncm.CreateSubdirectory("Ncm " + item.segurado);
+                    di1Ncm.CreateSubdirectory("NCM " + item.segurado);
 
                     //pasta de destino = NCM
                     String pastaAverbacaoNcm = config.root_ncm + "\\" + "NCM " + item.segurado + "\\" + "NCM_Transp " + item.segurado;

@@ -125,6 +125,7 @@ namespace SmartClient.Tests
             Salvar("xml", "col", "ncm");
             File.WriteAllText(R("xml/averbacao_Transp ABC/a.xml"), "");
             File.WriteAllText(R("col/coletas_Transp ABC/c.txt"), "");
+            File.WriteAllText(R("ncm/NCM_Transp ABC/n.txt"), "");
             JObject config = LerConfig();
             ((JArray)config["Token"]).Add(new JObject { ["segurado"] = "DEF" });
             EscreverConfig(config);
@@ -132,6 +133,8 @@ namespace SmartClient.Tests
 
             Assert.True(File.Exists(R("xml/Transp ABC/averbacao_Transp ABC/a.xml")));
             Assert.True(File.Exists(R("col/Coletas ABC/coletas_Transp ABC/c.txt")));
+            Assert.True(File.Exists(R("ncm/NCM ABC/NCM_Transp ABC/n.txt")));
+            Assert.Equal(new[] { "NCM ABC", "NCM DEF" }, Directory.GetDirectories(R("ncm")).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal));
             Assert.True(Directory.Exists(R("xml/Transp DEF/averbacao_Transp DEF")));
             Assert.True(Directory.Exists(R("col/Coletas DEF/Smart_Coletas_Logs")));
             Assert.True(Directory.Exists(R("ncm/NCM DEF/Smart_Ncm_Erros")));
