@@ -214,16 +214,16 @@ namespace SmartClient
                     // save, and those folders are moved to the new layout. A null stored path
                     // compares as "" and never matches, so on first setup nothing is moved and the
                     // folders are only created.
-                    if (caminhoRelativo == pastaDinamicaArray)
+                    if (caminhoRelativo == pastaDinamicaArray && item.Smart_Averba != pastaAverbacao)
                     {
                         // This parent folder was created a few lines above, so the check holds
                         // whenever that creation succeeded.
                         if (Directory.Exists(config.root + "\\" + "Transp " + item.segurado))
                         {
-                            // Directory.Move throws if the source is missing or the destination
-                            // already exists. The catch below then skips the rest of this carrier.
-                            // Its stored paths, including the coletas and NCM ones, keep their
-                            // previous values.
+                            // Folders already at their new path are not moved. Directory.Move
+                            // throws if the source is missing or the destination already exists.
+                            // The catch below then skips the rest of this carrier. Its stored
+                            // paths, including the coletas and NCM ones, keep their previous values.
                             Directory.Move(item.Smart_Averba, pastaAverbacao);
                             Directory.Move(item.Smart_Backup, pastaSBackup);
                             Directory.Move(item.Smart_Erros, pastaSErro);
@@ -279,8 +279,8 @@ namespace SmartClient
                     }
 
                     // Same rule as for the XML folders: move only when the recorded leaf equals
-                    // "coletas_Transp " plus the carrier name.
-                    if (caminhoRelativoColeta == pastaDinamicaArrayColeta)
+                    // "coletas_Transp " plus the carrier name and the recorded path is not the new one.
+                    if (caminhoRelativoColeta == pastaDinamicaArrayColeta && item.Smart_Coletas != pastaAverbacaoCol)
                     {
                         if (Directory.Exists(config.root_coletas + "\\" + "Coletas " + item.segurado))
                         {
@@ -327,8 +327,8 @@ namespace SmartClient
                     }
 
                     // Same move rule for NCM, keyed on the leaf "NCM_Transp " plus the carrier
-                    // name.
-                    if (caminhoRelativoNcm == pastaDinamicaArrayNcm)
+                    // name, and skipped when the recorded path is already the new one.
+                    if (caminhoRelativoNcm == pastaDinamicaArrayNcm && item.Smart_Ncm != pastaAverbacaoNcm)
                     {
                         if (Directory.Exists(config.root_ncm + "\\" + "NCM " + item.segurado))
                         {

@@ -142,5 +142,19 @@ namespace SmartClient.Tests
             Assert.Equal(R("xml") + "\\Transp ABC\\averbacao_Transp ABC", (string)abc["Smart_Averba"]);
             Assert.Equal(R("ncm") + "\\NCM ABC", (string)abc["rootNcmTransp"]);
         }
+
+        [Fact]
+        public void SalvarComDuasTransportadorasMudandoSoARaizDeColetasMoveAsColetas()
+        {
+            EscreverConfig(new { Token = new[] { new { segurado = "ABC" }, new { segurado = "DEF" } } });
+            Salvar("xml", "col", "ncm");
+            File.WriteAllText(R("col/Coletas ABC/coletas_Transp ABC/c.txt"), "");
+            Salvar("xml", "col2", "ncm");
+
+            Assert.True(File.Exists(R("col2/Coletas ABC/coletas_Transp ABC/c.txt")));
+            Assert.True(Directory.Exists(R("col2/Coletas DEF/Smart_Coletas_Backup")));
+            Assert.Equal(new[] { R("col2") + "\\Coletas ABC\\coletas_Transp ABC", R("col2") + "\\Coletas DEF\\coletas_Transp DEF" },
+                LerConfig()["Token"].Select(t => (string)t["Smart_Coletas"]));
+        }
     }
 }
