@@ -85,6 +85,8 @@ namespace SmartClient
             JsonHelper.SalvarConteudo(pathRootConfig, config, true);
 
             configText = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory.ToString() + $"smart\\config.json");
+            // Each carrier whose folders could not be created or moved, with the error, for the message below.
+            String erros = "";
             
             foreach(Token item in tokens)
             {
@@ -168,10 +170,11 @@ namespace SmartClient
                         // This skips the multi-carrier block for the only token.
                         continue;
                     }
-                    catch (Exception)
+                    catch (Exception ex)
                     {
                         // A failure here leaves the item's paths only partly updated. Whatever was
-                        // assigned before the exception is still saved.
+                        // assigned before the exception is still saved, and the error is reported.
+                        erros += item.segurado + ": " + ex.Message + "\n";
                         continue;
                     }
 
@@ -351,10 +354,11 @@ namespace SmartClient
                     diNcm.CreateSubdirectory("Smart_Ncm_Erros");
                     diNcm.CreateSubdirectory("Smart_Ncm_Logs");
                 }
-                catch (Exception)
+                catch (Exception ex)
                 {
                     // An error for one carrier does not stop the others. Carriers processed later
-                    // are still handled, and the config is saved after the loop.
+                    // are still handled, the config is saved after the loop and the error is reported.
+                    erros += item.segurado + ": " + ex.Message + "\n";
                     continue;
                 }
             }
@@ -366,9 +370,11 @@ namespace SmartClient
             JsonHelper.SalvarConteudo(pathRootConfig, config, true);
             configText = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory.ToString() + $"smart\\config.json");
 
-            // The message is shown even if some carriers failed, because their exceptions were
-            // swallowed above.
-            MessageBox.Show("Configurações salva com sucesso.", "Sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
+            // Success is shown only when no carrier failed; otherwise the errors are listed.
+            if (erros != "")
+                MessageBox.Show("Erro ao criar ou mover as pastas:\n" + erros, "Erro", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            else
+                MessageBox.Show("Configurações salva com sucesso.", "Sucesso", MessageBoxButtons.OK, MessageBoxIcon.Information);
 
         }
     }

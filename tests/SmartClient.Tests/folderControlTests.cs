@@ -45,29 +45,33 @@ namespace SmartClient.Tests
 
         static T Achar<T>(Control painel, string nome) where T : Control => (T)painel.Controls.Find(nome, false)[0];
 
-        // Clicks a button whose handler opens a modal window; a timer presses that window's OK or Cancel.
-        static void Clicar(Control painel, string botao, bool aceitar = true)
+        // Clicks a button whose handler opens a modal window; a timer presses that window's OK or Cancel
+        // and the window's title is returned.
+        static string Clicar(Control painel, string botao, bool aceitar = true)
         {
+            string titulo = null;
             Timer timer = new Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
                 Form dialogo = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.Modal);
                 if (dialogo == null) return;
                 timer.Stop();
+                titulo = dialogo.Text;
                 (aceitar ? dialogo.AcceptButton : dialogo.CancelButton).PerformClick();
             };
             timer.Start();
             Achar<Button>(painel, botao).PerformClick();
             timer.Dispose();
+            return titulo;
         }
 
-        void Salvar(string xml, string coletas, string ncm)
+        string Salvar(string xml, string coletas, string ncm)
         {
             folderControl painel = Abrir();
             Achar<TextBox>(painel, "input_xml").Text = R(xml);
             Achar<TextBox>(painel, "input_coleta").Text = R(coletas);
             Achar<TextBox>(painel, "input_ncm").Text = R(ncm);
-            Clicar(painel, "button4");
+            return Clicar(painel, "button4");
         }
 
         [Fact]
@@ -149,12 +153,16 @@ namespace SmartClient.Tests
             EscreverConfig(new { Token = new[] { new { segurado = "ABC" }, new { segurado = "DEF" } } });
             Salvar("xml", "col", "ncm");
             File.WriteAllText(R("col/Coletas ABC/coletas_Transp ABC/c.txt"), "");
-            Salvar("xml", "col2", "ncm");
+            Assert.Equal("Sucesso", Salvar("xml", "col2", "ncm"));
 
             Assert.True(File.Exists(R("col2/Coletas ABC/coletas_Transp ABC/c.txt")));
             Assert.True(Directory.Exists(R("col2/Coletas DEF/Smart_Coletas_Backup")));
             Assert.Equal(new[] { R("col2") + "\\Coletas ABC\\coletas_Transp ABC", R("col2") + "\\Coletas DEF\\coletas_Transp DEF" },
                 LerConfig()["Token"].Select(t => (string)t["Smart_Coletas"]));
+
+            // A root that is a file: the carriers' folders can't be made there, and the user is told so.
+            File.WriteAllText(R("arquivo"), "");
+            Assert.Equal("Erro", Salvar("xml", "col2", "arquivo"));
         }
     }
 }
