@@ -325,8 +325,8 @@ namespace SmartClient
 
                     if (item.Smart_Ncm != null)
                     {
-                        String[] pastaRelativaDinamicaColeta = item.Smart_Ncm.Split('\\');
-                        pastaDinamicaArrayNcm = pastaRelativaDinamicaColeta[pastaRelativaDinamicaColeta.Length - 1];
+                        String[] pastaRelativaDinamicaNcm = item.Smart_Ncm.Split('\\');
+                        pastaDinamicaArrayNcm = pastaRelativaDinamicaNcm[pastaRelativaDinamicaNcm.Length - 1];
                     }
 
                     // Same move rule for NCM, keyed on the leaf "NCM_Transp " plus the carrier
