@@ -13,12 +13,12 @@ namespace SmartClient
         readonly string env = "PROD";
 
         // CAMINHO PASTAS DINAMICO
-        string pathRootConfig = AppDomain.CurrentDomain.BaseDirectory.ToString() + $"smart\\config.json";
+        string pathRootConfig = AppDomain.CurrentDomain.BaseDirectory + "smart\\config.json";
         /// <summary>
         /// This reads the file while the control is being constructed, so a missing or unreadable
         /// config.json makes creating the panel throw.
         /// </summary>
-        string configText = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory.ToString() + $"smart\\config.json");
+        string configText = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory + "smart\\config.json");
 
         public folderControl()
         {
@@ -56,7 +56,7 @@ namespace SmartClient
         {
             // The file is read again on each call, so the boxes reflect the current saved state
             // rather than what was read at construction.
-            configText = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory.ToString() + $"smart\\config.json");
+            configText = File.ReadAllText(pathRootConfig);
             Config config = JsonConvert.DeserializeObject<Config>(configText);
 
             input_xml.Text = config.root;
@@ -68,7 +68,7 @@ namespace SmartClient
         {
             // The config is read from disk again so that token data saved elsewhere since the
             // panel opened is not overwritten with stale values.
-            configText = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory.ToString() + $"smart\\config.json");
+            configText = File.ReadAllText(pathRootConfig);
             Config config = JsonConvert.DeserializeObject<Config>(configText);
             // This is the same list object held by config, so changes to each item are written out
             // with config when the method ends.
@@ -84,7 +84,7 @@ namespace SmartClient
             // or moving folders fails for every carrier.
             JsonHelper.SalvarConteudo(pathRootConfig, config, true);
 
-            configText = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory.ToString() + $"smart\\config.json");
+            configText = File.ReadAllText(pathRootConfig);
             // Each carrier whose folders could not be created or moved, with the error, for the message below.
             String erros = "";
             
@@ -368,7 +368,7 @@ namespace SmartClient
             File.WriteAllText(pathRootConfig, teste);
 
             JsonHelper.SalvarConteudo(pathRootConfig, config, true);
-            configText = File.ReadAllText(AppDomain.CurrentDomain.BaseDirectory.ToString() + $"smart\\config.json");
+            configText = File.ReadAllText(pathRootConfig);
 
             // Success is shown only when no carrier failed; otherwise the errors are listed.
             if (erros != "")
