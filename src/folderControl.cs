@@ -364,8 +364,7 @@ namespace SmartClient
             }
 
             // By this point every successfully processed item holds its new folder paths.
-            string teste = Newtonsoft.Json.JsonConvert.SerializeObject(config, Formatting.Indented);
-            File.WriteAllText(pathRootConfig, teste);
+            File.WriteAllText(pathRootConfig, JsonConvert.SerializeObject(config, Formatting.Indented));
 
             JsonHelper.SalvarConteudo(pathRootConfig, config, true);
             configText = File.ReadAllText(pathRootConfig);
