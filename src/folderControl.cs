@@ -364,8 +364,6 @@ namespace SmartClient
             }
 
             // By this point every successfully processed item holds its new folder paths.
-            File.WriteAllText(pathRootConfig, JsonConvert.SerializeObject(config, Formatting.Indented));
-
             JsonHelper.SalvarConteudo(pathRootConfig, config, true);
             configText = File.ReadAllText(pathRootConfig);
 
